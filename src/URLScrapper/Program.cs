@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+
+namespace URLScrapper
+{
+    /// <summary>
+    /// Entry point that starts the form on an STA thread, as Windows Forms requires.
+    /// </summary>
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new frmURLScrapper());
+        }
+    }
+}
