@@ -79,8 +79,8 @@ using System.Text.RegularExpressions;
                 WebRequest wrGETURL = WebRequest.Create(ScanURL);
                 ((HttpWebRequest)wrGETURL).UserAgent = "Mozilla/5.0 (Windows; U; Windows NT 5.1; en-US) AppleWebKit/530.5 (KHTML, like Gecko) Chrome/2.0.172.33 Safari/530.5";
                 WebResponse objResponse = wrGETURL.GetResponse();
-                StreamReader sr = new StreamReader(objResponse.GetResponseStream(), System.Text.Encoding.Default);
-                return sr.ReadToEnd();
+                using (StreamReader sr = new StreamReader(objResponse.GetResponseStream(), System.Text.Encoding.Default))
+                    return sr.ReadToEnd();
             }
             catch (Exception)
             {

@@ -28,16 +28,19 @@ namespace URLScrapper
 
         private void txtResult_KeyDown(object sender, KeyEventArgs e)
         {
-            // Gives the multiline results box a Ctrl+A select-all.
+            // Gives the multiline results box a Ctrl+A select-all. Handled keeps Mono's own Ctrl+A
+            // from running after it and undoing the selection.
             if (e.Control && e.KeyCode.ToString() == "A")
             {
                 txtResult.SelectAll();
+                e.Handled = true;
             }
         }
 
         private void btnSelectAll_Click(object sender, EventArgs e)
         {
-            txtResult.SelectAll();
+            // Select, not SelectAll: Mono drops a SelectAll when the box then takes the focus.
+            txtResult.Select(0, txtResult.TextLength);
             // Focus returns to the box so the selection stays visible and can be copied.
             txtResult.Focus();
         }
