@@ -53,6 +53,7 @@ namespace URLScrapper.Tests
                 int before = standIn.RequestCount(parser.Key);
                 var found = new List<string>();
                 parser.Value(url => found.Add(url));
+                // The stand-in logs each request as it answers it; give the last line time to arrive.
                 Thread.Sleep(300);
 
                 Assert.Equal(expected, found);
