@@ -33,55 +33,55 @@ def arg(params, name, default=""):
     return params.get(name, [default])[0]
 
 
+def results(query, first, size, row, next_link):
+    """The page of matches first..first+size, each written by row(url, title), and next_link
+    only while more matches remain."""
+    found = search(query)
+    rows = [row(url, html.escape(title)) for url, title in found[first:first + size]]
+    if first + size < len(found):
+        rows.append(next_link)
+    return "<html><body>\n%s\n</body></html>" % "\n".join(rows)
+
+
 def google(path, params):
     if path == "/":
         return "<html><body><form action=/search><input name=q></form></body></html>"
     if path != "/search":
         return None
-    found = search(arg(params, "q"))
     start, num = int(arg(params, "start", "0")), int(arg(params, "num", "10"))
-    rows = ['<h3 class=r><a href="%s">%s</a></h3>' % (url, html.escape(title))
-            for url, title in found[start:start + num]]
-    if start + num < len(found):
-        rows.append('<a href="/search?start=%d">Next</a>' % (start + num))
-    return rows
+    return results(arg(params, "q"), start, num,
+                   lambda url, title: '<h3 class=r><a href="%s">%s</a></h3>' % (url, title),
+                   '<a href="/search?start=%d">Next</a>' % (start + num))
 
 
 def yahoo(path, params):
     if path != "/search":
         return None
-    found = search(arg(params, "p"))
     first, n = int(arg(params, "b", "1")) - 1, int(arg(params, "n", "10"))
-    rows = ['<a class="yschttl spt" href="http://rds.search.yahoo.com/**http%%3a//%s">%s</a>'
-            % (url[len("http://"):], html.escape(title)) for url, title in found[first:first + n]]
-    if first + n < len(found):
-        rows.append('<a id="pg-next" href="/search?b=%d">Next</a>' % (first + n + 1))
-    return rows
+    return results(arg(params, "p"), first, n,
+                   lambda url, title: '<a class="yschttl spt" href="http://rds.search.yahoo.com/'
+                                      '**http%%3a//%s">%s</a>' % (url[len("http://"):], title),
+                   '<a id="pg-next" href="/search?b=%d">Next</a>' % (first + n + 1))
 
 
 def bing(path, params):
     if path != "/search":
         return None
-    found = search(arg(params, "q"))
     first = int(arg(params, "first", "1")) - 1
-    rows = ['<h3><a href="%s">%s</a></h3>' % (url, html.escape(title))
-            for url, title in found[first:first + 10]]
-    if first + 10 < len(found):
-        rows.append('<a class="sb_pagN" href="/search?first=%d">Next</a>' % (first + 11))
-    return rows
+    return results(arg(params, "q"), first, 10,
+                   lambda url, title: '<h3><a href="%s">%s</a></h3>' % (url, title),
+                   '<a class="sb_pagN" href="/search?first=%d">Next</a>' % (first + 11))
 
 
 def alexa(path, params):
     page = re.fullmatch(r"/search;(\d+)", path)
     if not page:
         return None
-    found = search(arg(params, "q"))
-    first = int(page.group(1)) * 10
-    rows = ['<li class="site-listing"><a href="%s">%s</a> <span class="offsite"></span></li>'
-            % (url, html.escape(title)) for url, title in found[first:first + 10]]
-    if first + 10 < len(found):
-        rows.append("<a class='next' href='/search;%d'>Next</a>" % (int(page.group(1)) + 1))
-    return rows
+    number = int(page.group(1))
+    return results(arg(params, "q"), number * 10, 10,
+                   lambda url, title: '<li class="site-listing"><a href="%s">%s</a> '
+                                      '<span class="offsite"></span></li>' % (url, title),
+                   "<a class='next' href='/search;%d'>Next</a>" % (number + 1))
 
 
 ENGINES = {"www.google.com": google, "search.yahoo.com": yahoo,
@@ -97,8 +97,6 @@ class Handler(BaseHTTPRequestHandler):
         if page is None:
             self.send_error(404)
             return
-        if isinstance(page, list):
-            page = "<html><body>\n%s\n</body></html>" % "\n".join(page)
         body = page.encode("utf-8")
         self.send_response(200)
         self.send_header("Content-Type", "text/html; charset=utf-8")
