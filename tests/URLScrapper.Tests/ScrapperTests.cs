@@ -191,8 +191,7 @@ namespace URLScrapper.Tests
                 // Handled keeps the box's own Ctrl+A, which runs next, from undoing the selection.
                 results.Select(0, 0);
                 var ctrlA = new KeyEventArgs(Keys.Control | Keys.A);
-                form.GetType().GetMethod("txtResult_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(form, new object[] { results, ctrlA });
+                Click(form, "txtResult_KeyDown", ctrlA);
                 Assert.Equal(results.Text, results.SelectedText);
                 Assert.True(ctrlA.Handled);
 
@@ -293,10 +292,10 @@ namespace URLScrapper.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        private static void Click(Form form, string handler)
+        private static void Click(Form form, string handler, EventArgs args = null)
         {
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { form, EventArgs.Empty });
+                .Invoke(form, new object[] { form, args ?? EventArgs.Empty });
         }
 
         private static string Status(Form form)
