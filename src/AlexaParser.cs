@@ -27,7 +27,7 @@ using System.Text.RegularExpressions;
             {
                 if (StopScan) return;
 
-                String strKeyword = Keyword.Replace(" ", "+");
+                String strKeyword = HttpUtility.UrlEncode(Keyword);
                 // The directory numbers its pages from zero. For example, StartPage 1 requests
                 // "search;0?q=..." and StartPage 3 requests "search;2".
                 int start = PageNo;

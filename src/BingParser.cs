@@ -27,7 +27,7 @@ using System.Text.RegularExpressions;
             {
                 if (StopScan) return;
 
-                String strKeyword = Keyword.Replace(" ", "+");
+                String strKeyword = HttpUtility.UrlEncode(Keyword);
                 // The 1-based offset of the first result. For example, StartPage 2 gives index 1
                 // and first=11.
                 int start = (PageNo * 10) + 1;

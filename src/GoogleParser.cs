@@ -37,7 +37,7 @@ using System.Text.RegularExpressions;
             {
                 if (StopScan) return;
 
-                string strKeyword = Keyword.Replace(" ", "+");
+                string strKeyword = HttpUtility.UrlEncode(Keyword);
                 // The result offset. For example, index 2 gives start=200, because each page asks
                 // for 100 results.
                 int start = (PageNo * RESULT_PER_PAGE);

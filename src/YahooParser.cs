@@ -28,7 +28,7 @@ using System.Text.RegularExpressions;
             {
                 if (StopScan) return;
 
-                String strKeyword = Keyword.Replace(" ", "+");
+                String strKeyword = HttpUtility.UrlEncode(Keyword);
                 // The 1-based offset. For example, StartPage 2 gives index 1 and b=101, with n=100
                 // results asked for.
                 int start = (PageNo * RESULT_PER_PAGE) + 1;

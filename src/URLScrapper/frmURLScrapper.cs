@@ -213,10 +213,12 @@ namespace URLScrapper
 
         private void ScanComplete()
         {
-            // Runs once per finished worker, but resets the form only when the last of the four
-            // engines has set its StopScan flag.
+            // Runs once per finished worker, but resets the form only when the four engines have
+            // set their StopScan flags and no worker is still running, as after a cancel.
             if (gp.StopScan && yp.StopScan
-                && bp.StopScan && ap.StopScan)
+                && bp.StopScan && ap.StopScan
+                && !bgwScan.IsBusy && !bgwYahooScan.IsBusy
+                && !bgwBingScan.IsBusy && !bgwAlexaScan.IsBusy)
             {
                 // reset progress bar
                 lblStatus.Text = "Scan Complete";

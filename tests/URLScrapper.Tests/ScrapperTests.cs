@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Net;
@@ -58,6 +59,14 @@ namespace URLScrapper.Tests
 
                 Assert.Equal(expected, found);
                 Assert.Equal(pagesNeeded[parser.Key], standIn.RequestCount(parser.Key) - before);
+            }
+
+            // A reserved character in the keyword reaches the engine as part of the search.
+            foreach (var parser in Parsers("cars & coffee", 1))
+            {
+                var found = new List<string>();
+                parser.Value(url => found.Add(url));
+                Assert.Equal(standIn.Matches("cars", "&", "coffee"), found);
             }
         }
 
@@ -122,13 +131,19 @@ namespace URLScrapper.Tests
                 Field<MaskedTextBox>(form, "txtPageDelay").Text = "1";
                 Field<CheckBox>(form, "chkGoogle").Checked = false;
                 Field<CheckBox>(form, "chkYahoo").Checked = false;
-                Field<CheckBox>(form, "chkAlexa").Checked = false;
+                // Start Scan must stay disabled until the last running engine has stopped.
+                var workers = new[] { "bgwBingScan", "bgwAlexaScan" }.Select(n => Field<BackgroundWorker>(form, n)).ToList();
+                bool scanEnabledWhileBusy = false;
+                foreach (var worker in workers)
+                    worker.RunWorkerCompleted += (s, e) =>
+                        scanEnabledWhileBusy |= Field<Button>(form, "btnScan").Enabled && workers.Any(w => w.IsBusy);
                 Click(form, "btnScan_Click");
                 Click(form, "btnCancel_Click");
                 Assert.Equal("Scan Cancelled", Status(form));
-                Pump(() => Field<Button>(form, "btnScan").Enabled);
+                Pump(() => Field<Button>(form, "btnScan").Enabled && !workers.Any(w => w.IsBusy));
+                Assert.False(scanEnabledWhileBusy);
 
-                // Bing's second page, after the delay, would complete the list.
+                // Bing's and Alexa's second pages, after the delay, would complete the list.
                 Assert.True(Results(form).Count < standIn.Matches("cars").Count);
                 Assert.True(Field<Panel>(form, "pnlInput").Enabled);
                 Assert.False(Field<Button>(form, "btnCancel").Visible);
