@@ -14,8 +14,8 @@ namespace URLScrapper
 		private System.Windows.Forms.ToolStripProgressBar pbProgress;
 		private System.Windows.Forms.ToolStripStatusLabel lblScanDuration;
 		private System.Windows.Forms.ToolStripStatusLabel lblCount;
-		private System.ComponentModel.BackgroundWorker bgwScan;
-		private System.Windows.Forms.Panel panel1;
+		private System.ComponentModel.BackgroundWorker bgwGoogleScan;
+		private System.Windows.Forms.Panel pnlEngines;
 		private System.Windows.Forms.CheckBox chkAlexa;
 		private System.Windows.Forms.CheckBox chkBing;
 		private System.Windows.Forms.CheckBox chkYahoo;
@@ -73,8 +73,8 @@ namespace URLScrapper
             this.pbProgress = new System.Windows.Forms.ToolStripProgressBar();
             this.lblScanDuration = new System.Windows.Forms.ToolStripStatusLabel();
             this.lblCount = new System.Windows.Forms.ToolStripStatusLabel();
-            this.bgwScan = new System.ComponentModel.BackgroundWorker();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.bgwGoogleScan = new System.ComponentModel.BackgroundWorker();
+            this.pnlEngines = new System.Windows.Forms.Panel();
             this.chkAlexa = new System.Windows.Forms.CheckBox();
             this.chkBing = new System.Windows.Forms.CheckBox();
             this.chkYahoo = new System.Windows.Forms.CheckBox();
@@ -102,7 +102,7 @@ namespace URLScrapper
             this.bgwAlexaScan = new System.ComponentModel.BackgroundWorker();
             this.chkForum = new System.Windows.Forms.CheckBox();
             this.stsStatus.SuspendLayout();
-            this.panel1.SuspendLayout();
+            this.pnlEngines.SuspendLayout();
             this.pnlInput.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -160,25 +160,25 @@ namespace URLScrapper
             this.lblCount.Size = new System.Drawing.Size(76, 17);
             this.lblCount.Text = "Total Count: 0";
             // 
-            // bgwScan
+            // bgwGoogleScan
             // 
-            this.bgwScan.WorkerReportsProgress = true;
-            this.bgwScan.WorkerSupportsCancellation = true;
-            this.bgwScan.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bgwScan_DoWork);
-            this.bgwScan.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bgwScan_RunWorkerCompleted);
-            this.bgwScan.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.bgwScan_ProgressChanged);
+            this.bgwGoogleScan.WorkerReportsProgress = true;
+            this.bgwGoogleScan.WorkerSupportsCancellation = true;
+            this.bgwGoogleScan.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bgwGoogleScan_DoWork);
+            this.bgwGoogleScan.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bgwGoogleScan_RunWorkerCompleted);
+            this.bgwGoogleScan.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.bgwGoogleScan_ProgressChanged);
             // 
-            // panel1
+            // pnlEngines
             // 
-            this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panel1.Controls.Add(this.chkAlexa);
-            this.panel1.Controls.Add(this.chkBing);
-            this.panel1.Controls.Add(this.chkYahoo);
-            this.panel1.Controls.Add(this.chkGoogle);
-            this.panel1.Location = new System.Drawing.Point(307, 58);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(172, 114);
-            this.panel1.TabIndex = 56;
+            this.pnlEngines.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pnlEngines.Controls.Add(this.chkAlexa);
+            this.pnlEngines.Controls.Add(this.chkBing);
+            this.pnlEngines.Controls.Add(this.chkYahoo);
+            this.pnlEngines.Controls.Add(this.chkGoogle);
+            this.pnlEngines.Location = new System.Drawing.Point(307, 58);
+            this.pnlEngines.Name = "pnlEngines";
+            this.pnlEngines.Size = new System.Drawing.Size(172, 114);
+            this.pnlEngines.TabIndex = 56;
             // 
             // chkAlexa
             // 
@@ -444,7 +444,7 @@ namespace URLScrapper
             this.ClientSize = new System.Drawing.Size(489, 441);
             this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.stsStatus);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.pnlEngines);
             this.Controls.Add(this.txtResult);
             this.Controls.Add(this.btnCopy);
             this.Controls.Add(this.btnClose);
@@ -460,8 +460,8 @@ namespace URLScrapper
             this.Text = "URL Scrapper";
             this.stsStatus.ResumeLayout(false);
             this.stsStatus.PerformLayout();
-            this.panel1.ResumeLayout(false);
-            this.panel1.PerformLayout();
+            this.pnlEngines.ResumeLayout(false);
+            this.pnlEngines.PerformLayout();
             this.pnlInput.ResumeLayout(false);
             this.pnlInput.PerformLayout();
             this.ResumeLayout(false);

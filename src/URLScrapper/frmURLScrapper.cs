@@ -146,7 +146,7 @@ namespace URLScrapper
             if (chkGoogle.Checked)
             {
                 gp.StopScan = false;
-                bgwScan.RunWorkerAsync();
+                bgwGoogleScan.RunWorkerAsync();
             }
 
             if (chkYahoo.Checked)
@@ -172,7 +172,7 @@ namespace URLScrapper
         {
             // ReportProgress hands the address to the UI thread, so AddURL and the URLs list are
             // only touched there and need no locking; the value 1 is not used as a percentage.
-            bgwScan.ReportProgress(1, URL);
+            bgwGoogleScan.ReportProgress(1, URL);
         }
 
         private void YahooProcessAddressParsed(string URL)
@@ -194,7 +194,7 @@ namespace URLScrapper
 
         #region Google Scan
 
-        private void bgwScan_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void bgwGoogleScan_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             //parse google
             gp.Parse(Keyword, 1,
@@ -203,7 +203,7 @@ namespace URLScrapper
                 new URLParsed(GoogleProcessAddressParsed));
         }
 
-        private void bgwScan_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void bgwGoogleScan_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // Marks this engine finished before the shared check, also when the worker ended by an
             // exception or a cancel.
@@ -217,7 +217,7 @@ namespace URLScrapper
             // set their StopScan flags and no worker is still running, as after a cancel.
             if (gp.StopScan && yp.StopScan
                 && bp.StopScan && ap.StopScan
-                && !bgwScan.IsBusy && !bgwYahooScan.IsBusy
+                && !bgwGoogleScan.IsBusy && !bgwYahooScan.IsBusy
                 && !bgwBingScan.IsBusy && !bgwAlexaScan.IsBusy)
             {
                 // reset progress bar
@@ -256,7 +256,7 @@ namespace URLScrapper
             }
         }
 
-        private void bgwScan_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
+        private void bgwGoogleScan_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             string URL = ((string)e.UserState);
             AddURL(URL);
@@ -281,7 +281,7 @@ namespace URLScrapper
             bp.StopScan = true;
             ap.StopScan = true;
 
-            bgwScan.CancelAsync();
+            bgwGoogleScan.CancelAsync();
             bgwYahooScan.CancelAsync();
             bgwBingScan.CancelAsync();
             bgwAlexaScan.CancelAsync();
