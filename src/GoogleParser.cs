@@ -41,7 +41,7 @@ using System.Text.RegularExpressions;
                 // The result offset. For example, index 2 gives start=200, because each page asks
                 // for 100 results.
                 int start = (PageNo * RESULT_PER_PAGE);
-                string strUrl = ROOT_URL + String.Format(QUERY_STRING, strKeyword, start, RESULT_PER_PAGE.ToString());
+                string strUrl = ROOT_URL + String.Format(QUERY_STRING, strKeyword, start, RESULT_PER_PAGE);
                 String pageContent = GetPageContent(strUrl);
                 // A failed or empty fetch skips this page's parsing but still waits the delay and
                 // moves on to the next page.

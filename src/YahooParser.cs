@@ -32,7 +32,7 @@ using System.Text.RegularExpressions;
                 // The 1-based offset. For example, StartPage 2 gives index 1 and b=101, with n=100
                 // results asked for.
                 int start = (PageNo * RESULT_PER_PAGE) + 1;
-                String strUrl = ROOT_URL + String.Format(QUERY_STRING, strKeyword, start, RESULT_PER_PAGE.ToString());
+                String strUrl = ROOT_URL + String.Format(QUERY_STRING, strKeyword, start, RESULT_PER_PAGE);
                 String pageContent = GetPageContent(strUrl);
                 // When the fetch fails, the page is skipped and the loop continues after the
                 // delay.

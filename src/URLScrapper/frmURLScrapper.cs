@@ -238,8 +238,7 @@ namespace URLScrapper
         {
             TimeSpan ts;
             string elapsedTime;
-            DateTime date2 = DateTime.Now;
-            ts = date2.Subtract(startDate);
+            ts = DateTime.Now.Subtract(startDate);
             // Uses the Minutes, Seconds and Milliseconds components, so the hour is dropped: 75
             // min 3.5 s shows as 15:03:500.
             elapsedTime = "  ..." + ts.Minutes.ToString("00") + ":"
@@ -258,8 +257,7 @@ namespace URLScrapper
 
         private void bgwGoogleScan_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            string URL = ((string)e.UserState);
-            AddURL(URL);
+            AddURL((string)e.UserState);
         }
 
         private void AddURL(string URL)
@@ -307,8 +305,7 @@ namespace URLScrapper
 
         private void bgwYahooScan_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            string URL = ((string)e.UserState);
-            AddURL(URL);
+            AddURL((string)e.UserState);
         }
 
         private void bgwYahooScan_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -332,8 +329,7 @@ namespace URLScrapper
 
         private void bgwBingScan_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            string URL = ((string)e.UserState);
-            AddURL(URL);
+            AddURL((string)e.UserState);
         }
 
         private void bgwBingScan_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -357,8 +353,7 @@ namespace URLScrapper
 
         private void bgwAlexaScan_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            string URL = ((string)e.UserState);
-            AddURL(URL);
+            AddURL((string)e.UserState);
         }
 
         private void bgwAlexaScan_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
